@@ -21,7 +21,7 @@ namespace OcrExample
                 string[] header = Encoding.ASCII.GetString(image, 0, Math.Min(image.Length, 64))
                     .Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
                 int width = int.Parse(header[1]);
-                // The text cannot hold more bytes than the image has pixels.
+                // The caller sizes the output buffer: the size of the image is ample for its text.
                 byte[] output = new byte[image.Length];
                 int length = OcrNative.Predict(image, width, output, 0);
                 string text = Encoding.UTF8.GetString(output, 0, length);
