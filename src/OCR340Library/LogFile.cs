@@ -52,10 +52,10 @@ namespace OCR340Library
                 {
                     //拼接文件路径
                     var filedate = DateTime.Now.ToString("yyyy-MM-dd") + ".txt";
-                    var floder = Path.Combine(ApplicationStartPath, "日志");
-                    if (!Directory.Exists(floder))
-                        Directory.CreateDirectory(floder);
-                    var path = Path.Combine(floder, filedate);
+                    var folder = Path.Combine(ApplicationStartPath, "日志");
+                    if (!Directory.Exists(folder))
+                        Directory.CreateDirectory(folder);
+                    var path = Path.Combine(folder, filedate);
                     // The file is created and closed before the append stream opens.
                     if (!File.Exists(path))
                         File.Create(path).Dispose();
