@@ -67,16 +67,8 @@ namespace OCR340Library
                         // exception message, then the stack trace. A null StackTrace adds nothing.
                         if (ex != null)
                         {
-                            string[] strs = new string[8];
-                            strs[0] = str;
-                            strs[1] = Environment.NewLine;
-                            strs[2] = "错误提示：";
-                            strs[3] = ex.Message;
-                            strs[4] = Environment.NewLine;
-                            strs[5] = "StackTrace：";
-                            strs[6] = Environment.NewLine;
-                            strs[7] = ex.StackTrace;
-                            str = string.Concat(strs);
+                            str = str + Environment.NewLine + "错误提示：" + ex.Message + Environment.NewLine
+                                + "StackTrace：" + Environment.NewLine + ex.StackTrace;
                         }
 
                         // The blank line after each entry separates it from the next.
