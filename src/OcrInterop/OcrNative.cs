@@ -9,7 +9,7 @@ namespace OcrInterop
         private static extern bool OcrInit(byte[] p0, byte[] p1);
 
         [DllImport("opencv_lite340.dll", EntryPoint = "ocrPredict", CharSet = CharSet.Auto, CallingConvention = CallingConvention.Cdecl)]
-        private static extern int OcrPredict(byte[] p0, int p1, byte[] p2, int p3);
+        private static extern int OcrPredict(byte[] input, int width, byte[] output, int mode);
 
         private static bool initialized;
 
