@@ -37,14 +37,12 @@ namespace OcrInterop
         /// <returns></returns>
         public static int Predict(object input, int width, object output, int mode)
         {
-            byte[] arrayBytes = null;
-            byte[] array2 = null;
             // Lazy init: the first Predict starts the engine if InitializeOcr was not called or
             // failed. This check is not locked, so two first calls at once may both call OcrInit.
             if (!initialized)
             {
-                arrayBytes = Encoding.UTF8.GetBytes("ocr-init-arg-1");
-                array2 = Encoding.UTF8.GetBytes("ocr-init-arg-2");
+                byte[] arrayBytes = Encoding.UTF8.GetBytes("ocr-init-arg-1");
+                byte[] array2 = Encoding.UTF8.GetBytes("ocr-init-arg-2");
                 initialized = OcrInit(arrayBytes, array2);
             }
             // input and output must be byte arrays, or the casts throw InvalidCastException. The
